@@ -3,9 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
-using Excel=Microsoft.Office.Interop.Excel;
-using Microsoft.Office.Interop.Excel;
-using Wav;
 using System.IO;
 
 namespace LearnWords
@@ -50,7 +47,7 @@ namespace LearnWords
 				try
 				{
 					// 拷贝文件
-					File.Copy(Program.APPPATH+@"\initword.chx",saveFileDialog1.FileName,true);
+					File.Copy(Path.Combine(Program.APPPATH,"initword.chx"),saveFileDialog1.FileName,true);
 					// 保存进度
 					string backupFile = saveFileDialog1.FileName.Replace("'", "''");
 					// Must run after the copy so that the target file exists and holds a

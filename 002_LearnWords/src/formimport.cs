@@ -983,7 +983,7 @@ namespace LearnWords
                                 {
                                     if (mCheckedDictNames[i].ToString() == "疯狂英语365句(背句子！推荐！)")
                                    {
-                                       FileInfo f = new FileInfo(Program.APPPATH+"\\dictlist.cxy");
+                                       FileInfo f = new FileInfo(Path.Combine(Program.APPPATH,"dictlist.cxy"));
                                             if (!f.Exists)
                                             {
                                                 MessageBox.Show("由于缺少疯狂英语365句语音库文件 dictlist.cxy，该词库无法导入。请点击相关链接下载该文件 (约14M)，并保存到本软件目录。", "导入警告", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -1252,7 +1252,7 @@ namespace LearnWords
             this.cBoxMustLearn.Enabled = false;
             this.buttonFile.Enabled = true;
             // The download hint reflects whether the file exists only at the time the form loads.
-            FileInfo f = new FileInfo(Program.APPPATH+"\\dictlist.cxy");
+            FileInfo f = new FileInfo(Path.Combine(Program.APPPATH,"dictlist.cxy"));
             if (!f.Exists)
             {
                 this.labelDownCrazyE.Visible = true;
