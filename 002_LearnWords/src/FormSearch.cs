@@ -498,7 +498,7 @@ namespace LearnWords
             this.toolTip1.ShowAlways = true;
             this.toolTip1.ReshowDelay = 0;
             this.toolTip1.InitialDelay = 0;
-            this.toolTip1.BackColor = Color.Transparent;
+            this.toolTip1.BackColor = SystemColors.Info;
             this.toolTip1.ForeColor = Color.Teal;
             this.toolTip1.SetToolTip(this.buttonSearch, "先在本地硬盘查找解释，本地查不到则从互联网进行查询，查到后自动存储在本地硬盘。");
         }
@@ -509,7 +509,7 @@ namespace LearnWords
             this.toolTip1.ShowAlways = true;
             this.toolTip1.ReshowDelay = 0;
             this.toolTip1.InitialDelay = 0;
-            this.toolTip1.BackColor = Color.Transparent;
+            this.toolTip1.BackColor = SystemColors.Info;
             this.toolTip1.ForeColor = Color.Teal;
             this.toolTip1.SetToolTip(this.buttonNetsearch, "直接从互联网查询词汇解释和例句，查到后存储到本地硬盘，本地原有的相关信息会被覆盖。");
         }
@@ -521,7 +521,7 @@ namespace LearnWords
             this.toolTip1.ShowAlways = true;
             this.toolTip1.ReshowDelay = 0;
             this.toolTip1.InitialDelay = 0;
-            this.toolTip1.BackColor = Color.Transparent;
+            this.toolTip1.BackColor = SystemColors.Info;
             this.toolTip1.ForeColor = Color.Teal;
             this.toolTip1.SetToolTip(this.textBoxWord, "输入英语或中文词汇，按回车。别忘了，系统支持中文反查对应的英文词汇哦！");
         }
@@ -533,7 +533,7 @@ namespace LearnWords
             this.toolTip1.ShowAlways = true;
             this.toolTip1.ReshowDelay = 0;
             this.toolTip1.InitialDelay = 0;
-            this.toolTip1.BackColor = Color.Transparent;
+            this.toolTip1.BackColor = SystemColors.Info;
             this.toolTip1.ForeColor = Color.Teal;
             this.toolTip1.SetToolTip(this.button1, "加入\"我的单词\"后就可以开始学习这个词汇了。");
         }
@@ -545,7 +545,7 @@ namespace LearnWords
             this.toolTip1.ShowAlways = true;
             this.toolTip1.ReshowDelay = 0;
             this.toolTip1.InitialDelay = 0;
-            this.toolTip1.BackColor = Color.Transparent;
+            this.toolTip1.BackColor = SystemColors.Info;
             this.toolTip1.ForeColor = Color.Teal;
             // Shared by all four audio buttons, so the tip goes on whichever one raised the event.
             this.toolTip1.SetToolTip((Button)sender, "点此朗读");

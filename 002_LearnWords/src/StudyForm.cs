@@ -1431,6 +1431,7 @@ namespace LearnWords
 
 		private void StudyForm_Load(object sender, System.EventArgs e)
 		{
+			if(myword!=null) return;  //Mono 切换任务栏显示时重建窗口，会再次引发 Load
             // Precondition: reviewWords is assigned before the form loads. With an empty list the
             // message depends on LearnMethod, and the form closes without showing a word.
             if(reviewWords.Length==0)
@@ -2962,7 +2963,7 @@ namespace LearnWords
             this.toolTip1.ShowAlways = true;
             this.toolTip1.ReshowDelay = 0;
             this.toolTip1.InitialDelay = 0;
-            this.toolTip1.BackColor = Color.Transparent;
+            this.toolTip1.BackColor = SystemColors.Info;
             this.toolTip1.ForeColor = Color.Teal;
             this.toolTip1.SetToolTip(this.buttonNotlearn, "设置后此词不会要求学习或测试，适用于你特别熟悉的词或实在不想学的词。");
         }
@@ -2973,7 +2974,7 @@ namespace LearnWords
             this.toolTip1.ShowAlways = true;
             this.toolTip1.ReshowDelay = 0;
             this.toolTip1.InitialDelay = 0;
-            this.toolTip1.BackColor = Color.Transparent;
+            this.toolTip1.BackColor = SystemColors.Info;
             this.toolTip1.ForeColor = Color.Teal;
             this.toolTip1.SetToolTip(this.button1, "切换到浮动条模式。");
         }
@@ -2988,7 +2989,7 @@ namespace LearnWords
             this.toolTip1.ShowAlways = true;
             this.toolTip1.ReshowDelay = 0;
             this.toolTip1.InitialDelay = 0;
-            this.toolTip1.BackColor = Color.Transparent;
+            this.toolTip1.BackColor = SystemColors.Info;
             this.toolTip1.ForeColor = Color.Teal;
             this.toolTip1.SetToolTip(this.checkBoxAllAuto, "勾选这里系统会开始朗读单词和每个例句，都朗读完后自动切换到下一个单词，不断循环。");
         }
@@ -2999,7 +3000,7 @@ namespace LearnWords
             this.toolTip1.ShowAlways = true;
             this.toolTip1.ReshowDelay = 0;
             this.toolTip1.InitialDelay = 0;
-            this.toolTip1.BackColor = Color.Transparent;
+            this.toolTip1.BackColor = SystemColors.Info;
             this.toolTip1.ForeColor = Color.Teal;
             this.toolTip1.SetToolTip(this.buttonRemember, "设置后该词记忆牢固度会增加，一段时间内不会要求复习或测试。该词如果没有达到100%牢固度，在过了记忆临界点后仍然会提醒复习。");
         }
@@ -3010,7 +3011,7 @@ namespace LearnWords
             this.toolTip1.ShowAlways = true;
             this.toolTip1.ReshowDelay = 0;
             this.toolTip1.InitialDelay = 0;
-            this.toolTip1.BackColor = Color.Transparent;
+            this.toolTip1.BackColor = SystemColors.Info;
             this.toolTip1.ForeColor = Color.Teal;
             this.toolTip1.SetToolTip(this.buttonLast, "上一个词");
         }
@@ -3021,7 +3022,7 @@ namespace LearnWords
             this.toolTip1.ShowAlways = true;
             this.toolTip1.ReshowDelay = 0;
             this.toolTip1.InitialDelay = 0;
-            this.toolTip1.BackColor = Color.Transparent;
+            this.toolTip1.BackColor = SystemColors.Info;
             this.toolTip1.ForeColor = Color.Teal;
             this.toolTip1.SetToolTip(this.buttonNext, "下一个词");
         }
@@ -3032,7 +3033,7 @@ namespace LearnWords
             this.toolTip1.ShowAlways = true;
             this.toolTip1.ReshowDelay = 0;
             this.toolTip1.InitialDelay = 0;
-            this.toolTip1.BackColor = Color.Transparent;
+            this.toolTip1.BackColor = SystemColors.Info;
             this.toolTip1.ForeColor = Color.Teal;
             this.toolTip1.SetToolTip(this.buttonClearTxt, "清空练习栏");
         }

@@ -1204,7 +1204,7 @@ namespace LearnWords
 			toolTip1.ShowAlways=true;
 			toolTip1.ReshowDelay=0;
 			toolTip1.InitialDelay=0;
-			toolTip1.BackColor=Color.Transparent;
+			toolTip1.BackColor=SystemColors.Info;
 			toolTip1.ForeColor=Color.Teal;
 			toolTip1.SetToolTip(this.rButtonMustLearn,"可用于恢复已经被设置为\"不用学习\"的词汇");
 		}
@@ -1215,7 +1215,7 @@ namespace LearnWords
 			toolTip1.ShowAlways=true;
 			toolTip1.ReshowDelay=0;
 			toolTip1.InitialDelay=0;
-			toolTip1.BackColor=Color.Transparent;
+			toolTip1.BackColor=SystemColors.Info;
 			toolTip1.ForeColor=Color.Teal;
 			toolTip1.SetToolTip(this.rButtonNoLearn,"用此方式导入你完全熟悉的基础词汇，可避免重复学习。");
 		}
@@ -1226,7 +1226,7 @@ namespace LearnWords
 			toolTip1.ShowAlways=true;
 			toolTip1.ReshowDelay=0;
 			toolTip1.InitialDelay=0;
-			toolTip1.BackColor=Color.Transparent;
+			toolTip1.BackColor=SystemColors.Info;
 			toolTip1.ForeColor=Color.Teal;
 			toolTip1.SetToolTip(this.rButtonDelete,"80%的用户在导入了词库后会后悔，用此方式反导入，可帮你批量删除词汇。");
 
@@ -1238,7 +1238,7 @@ namespace LearnWords
 			toolTip1.ShowAlways=true;
 			toolTip1.ReshowDelay=0;
 			toolTip1.InitialDelay=0;
-			toolTip1.BackColor=Color.Transparent;
+			toolTip1.BackColor=SystemColors.Info;
 			toolTip1.ForeColor=Color.Teal;
 			toolTip1.SetToolTip(this.rButtonSet,"用此方式导入有一定程度熟悉的词汇，可以减少学习次数，节约复习时间。");
 

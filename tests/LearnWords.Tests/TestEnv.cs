@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Net;
 using System.Windows.Forms;
 using LearnWords;
@@ -25,6 +27,13 @@ namespace LearnWords.Tests
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "LearnWords.sln"))) root = Path.GetDirectoryName(root);
             return root;
+        }
+
+        static Exception uiError;
+
+        static TestEnv()
+        {   //窗口消息处理中的异常（程序里会弹出错误框）记下来，让测试失败
+            Application.ThreadException += (o, e) => uiError = uiError ?? e.Exception;
         }
 
         public TestEnv()
@@ -78,10 +87,47 @@ namespace LearnWords.Tests
             return until();
         }
 
+        /// <summary>
+        /// 把词加入"我的单词"（初学）
+        /// </summary>
+        public void Learn(params string[] words)
+        {
+            foreach (string w in words)
+                word.mydb.update("insert into WordLearning (WordID,FirstTime) values (\"" + w + "\",NOW())");
+        }
+
+        const BindingFlags All = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+        public static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, All).GetValue(o);
+        }
+
+        public static object Call(object o, string method, params object[] args)
+        {
+            return o.GetType().GetMethod(method, All).Invoke(o, args);
+        }
+
+        public static void Click(object form, string control)
+        {
+            object c = Field<object>(form, control);
+            if (c is ToolStripItem) ((ToolStripItem)c).PerformClick(); else ((Button)c).PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// 最后打开的某种窗口
+        /// </summary>
+        public static T Open<T>() where T : Form
+        {
+            Application.DoEvents();
+            return Application.OpenForms.OfType<T>().LastOrDefault();
+        }
+
         public static void CloseAll()
         {
             for (int i = Application.OpenForms.Count - 1; i >= 0; i--) Application.OpenForms[i].Close();
-            Application.DoEvents();
+            Pump(() => Application.OpenForms.Count == 0, 5);
         }
 
         public void Dispose()
@@ -89,6 +135,9 @@ namespace LearnWords.Tests
             CloseAll();
             Environment.CurrentDirectory = oldCwd;
             try { Directory.Delete(Dir, true); } catch { }
+            Exception error = uiError;
+            uiError = null;
+            if (error != null) throw new Exception("窗口消息处理出错", error);
         }
     }
 }

@@ -1,0 +1,98 @@
+using System.Windows.Forms;
+using Xunit;
+
+namespace LearnWords.Tests
+{
+    /// <summary>
+    /// 桌面单词通（浮动条）
+    /// </summary>
+    public class BarTests
+    {
+        static StudyForm OpenBar(FirstForm ff)
+        {
+            TestEnv.Click(ff, "buttonBar");
+            StudyForm sf = TestEnv.Open<StudyForm>();
+            Assert.True(sf.miniShow);
+            Assert.True(TestEnv.Field<Label>(sf, "labelBar").Visible);
+            return sf;
+        }
+
+        static bool Checked(StudyForm sf, string item)
+        {
+            return TestEnv.Field<ToolStripMenuItem>(sf, item).Checked;
+        }
+
+        [Fact]
+        public void MenuSettingsAreFoundAgainAfterRestart()
+        {
+            using (TestEnv env = new TestEnv())
+            {
+                env.Learn("apple", "book");
+                FirstForm ff = new FirstForm();
+                ff.Show();
+                StudyForm sf = OpenBar(ff);
+                Assert.Equal(1, Program.myrecord.Nviewform);
+                TestEnv.Click(sf, "Opacity5ToolStripMenuItem");
+                TestEnv.Click(sf, "BorderToolStripMenuItem");
+                TestEnv.Click(sf, "TransparentToolStripMenuItem");
+                TestEnv.Click(sf, "multiLinetoolStripMenuItem");
+                TestEnv.Click(sf, "AutoCentToolStripMenuItem");
+                TestEnv.Click(sf, "showSentToolStripMenuItem");
+                TestEnv.Click(sf, "showNmemonicMenuItem");
+                TestEnv.Field<ToolStripComboBox>(sf, "toolStripComboBoxSeconds").SelectedItem = "10";
+                TestEnv.Field<ToolStripComboBox>(sf, "RepeatNtoolStripComboBox").Text = "2";
+                sf.Close();
+                Assert.Equal(0, Program.myrecord.Nviewform);
+
+                sf = OpenBar(ff);
+                Assert.Equal(0.5, sf.Opacity, 2);
+                Assert.True(Checked(sf, "BorderToolStripMenuItem"));
+                Assert.Equal(BorderStyle.FixedSingle, TestEnv.Field<Label>(sf, "labelBar").BorderStyle);
+                Assert.True(Checked(sf, "TransparentToolStripMenuItem"));
+                Assert.True(Checked(sf, "multiLinetoolStripMenuItem"));
+                Assert.True(Checked(sf, "AutoCentToolStripMenuItem"));
+                Assert.False(Checked(sf, "showSentToolStripMenuItem"));
+                Assert.False(Checked(sf, "showNmemonicMenuItem"));
+                Assert.Equal("10", TestEnv.Field<ToolStripComboBox>(sf, "toolStripComboBoxSeconds").Text);
+                Assert.Equal("2", TestEnv.Field<ToolStripComboBox>(sf, "RepeatNtoolStripComboBox").Text);
+            }
+        }
+
+        [Fact]
+        public void BarRotatesRemembersPausesAndRestores()
+        {
+            using (TestEnv env = new TestEnv())
+            {
+                env.Learn("apple", "book", "happy");
+                FirstForm ff = new FirstForm();
+                ff.Show();
+                StudyForm sf = OpenBar(ff);
+                Label bar = TestEnv.Field<Label>(sf, "labelBar");
+                string first = bar.Text.Split(' ')[0];
+                TestEnv.Field<CheckBox>(sf, "checkBoxPlayAudio").Checked = false;
+                TestEnv.Call(sf, "timerMiniShow_Tick", null, null);
+                string second = bar.Text.Split(' ')[0];
+                Assert.NotEqual(first, second);
+                if (new word(second).sent != null)
+                {   //下一次显示该词的例句
+                    TestEnv.Call(sf, "timerMiniShow_Tick", null, null);
+                    Assert.Contains(new word(second).sent[0].Orig, bar.Text);
+                }
+                TestEnv.Click(sf, "NexttoolStripMenuItem");
+                TestEnv.Click(sf, "LasttoolStripMenuItem");
+                Assert.StartsWith(second, bar.Text);
+                TestEnv.Click(sf, "ToolStripMenuItemRemember");
+                Assert.Equal(1, env.Scalar("select Status from WordLearning where WordID='" + second + "'"));
+                TestEnv.Click(sf, "PausetoolStripMenuItem");
+                Assert.False(TestEnv.Field<Timer>(sf, "timerMiniShow").Enabled);
+                TestEnv.Click(sf, "ReFreshtoolStripMenuItem");
+                Assert.Equal(2, TestEnv.Field<string[]>(sf, "reviewWords").Length);   //记住的词暂不用复习
+                //双击浮动条回到学习窗
+                TestEnv.Call(sf, "labelBar_MouseDown", bar, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+                Assert.False(sf.miniShow);
+                Assert.False(bar.Visible);
+                Assert.Equal(1, Program.myrecord.Nstudyform);
+            }
+        }
+    }
+}

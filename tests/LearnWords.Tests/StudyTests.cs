@@ -1,0 +1,109 @@
+using System;
+using System.Windows.Forms;
+using Xunit;
+
+namespace LearnWords.Tests
+{
+    /// <summary>
+    /// 学习窗：从主窗体打开，逐词学习
+    /// </summary>
+    public class StudyTests
+    {
+        static StudyForm OpenStudy(FirstForm ff, string button)
+        {
+            ff.Show();
+            TestEnv.Click(ff, button);
+            StudyForm sf = TestEnv.Open<StudyForm>();
+            Assert.NotNull(sf);
+            return sf;
+        }
+
+        [Fact]
+        public void NewWordsShownAndChanged()
+        {
+            using (TestEnv env = new TestEnv())
+            {
+                env.Learn("apple", "remember", "important");
+                FirstForm ff = new FirstForm();
+                StudyForm sf = OpenStudy(ff, "buttonNew");
+                Assert.Equal(1, ff.learnformN);
+                string[] words = TestEnv.Field<string[]>(sf, "reviewWords");
+                Assert.Equal(3, words.Length);
+                word w = new word(words[0]);
+                Assert.Equal(w.Id + "  [" + w.Pron + "]", sf.labelWord.Text);
+                Assert.Equal(w.Def, TestEnv.Field<RichTextBox>(sf, "richTextBoxCnDef").Text);
+                Assert.Equal("初学", TestEnv.Field<Label>(sf, "labelStatus").Text);
+                TestEnv.Click(sf, "buttonNext");
+                Assert.StartsWith(words[1], sf.labelWord.Text);
+                TestEnv.Call(sf, "StudyForm_KeyDown", sf, new KeyEventArgs(Keys.Next));
+                Assert.StartsWith(words[2], sf.labelWord.Text);
+                TestEnv.Call(sf, "StudyForm_KeyDown", sf, new KeyEventArgs(Keys.Prior));
+                Assert.StartsWith(words[1], sf.labelWord.Text);
+                // 助记：VIP ONLY 显示VIP提示
+                while (!sf.labelWord.Text.StartsWith("important")) TestEnv.Click(sf, "buttonNext");
+                Assert.Equal(Program.hidemnemonic, TestEnv.Field<RichTextBox>(sf, "textBoxMnemonic").Text);
+                sf.Close();
+                Assert.Equal(0, ff.learnformN);
+            }
+        }
+
+        [Fact]
+        public void RememberGoalNotLearnDeleteAreStored()
+        {
+            using (TestEnv env = new TestEnv())
+            {
+                env.Learn("apple", "book", "happy", "water");
+                StudyForm sf = OpenStudy(new FirstForm(), "buttonRandom");
+                string first = new word(TestEnv.Field<string[]>(sf, "reviewWords")[0]).Id;
+                TestEnv.Field<RadioButton>(sf, "radioButtonWrite").Checked = true;
+                Assert.Equal("C", env.Scalar("select Objective from WordLearning where WordID='" + first + "'"));
+                TestEnv.Click(sf, "buttonRemember");
+                Assert.Equal(1, env.Scalar("select Status from WordLearning where WordID='" + first + "'"));
+                Assert.IsType<DateTime>(env.Scalar("select LastTime from WordLearning where WordID='" + first + "'"));
+                Assert.Equal(3, TestEnv.Field<string[]>(sf, "reviewWords").Length);
+
+                string second = sf.labelWord.Text.Split(' ')[0];
+                TestEnv.Field<CheckBox>(sf, "checkBoxNolearn").Checked = false;
+                TestEnv.Click(sf, "buttonNotlearn");
+                Assert.Equal(10, env.Scalar("select Status from WordLearning where WordID='" + second + "'"));
+
+                string third = sf.labelWord.Text.Split(' ')[0];
+                TestEnv.Field<CheckBox>(sf, "checkBoxDeleteConfirm").Checked = false;
+                TestEnv.Click(sf, "buttonDelete");
+                Assert.Equal(0, env.Query("select * from WordLearning where WordID='" + third + "'").Rows.Count);
+                Assert.Single(TestEnv.Field<string[]>(sf, "reviewWords"));
+            }
+        }
+
+        [Fact]
+        public void StudyTimeSavedWhenLastWindowCloses()
+        {
+            using (TestEnv env = new TestEnv())
+            {
+                env.Learn("apple");
+                StudyForm sf = OpenStudy(new FirstForm(), "buttonReview");
+                Assert.True(Program.myrecord.instudy);
+                Program.myrecord.startstudy = DateTime.Now.AddMinutes(-3);
+                sf.Close();
+                Assert.Equal(3, env.Scalar("select StudyTime from StudyRecord"));
+                Assert.False(Program.myrecord.instudy);
+            }
+        }
+
+        [Fact]
+        public void EditWordSavesDefinition()
+        {
+            using (TestEnv env = new TestEnv())
+            {
+                EditWordForm ew = new EditWordForm();
+                ew.wordEditing = new word("zebra");
+                ew.Show();
+                TestEnv.Field<TextBox>(ew, "textBoxDef").Text = "n. 斑马";
+                TestEnv.Click(ew, "buttonOK");
+                Assert.Equal(DialogResult.OK, ew.DialogResult);
+                Assert.True(ew.wordEditing.Exist);
+                Assert.Equal("n. 斑马", new word("ZEBRA").Def);
+            }
+        }
+    }
+}
