@@ -709,7 +709,7 @@ namespace LearnWords
 			// AutoSize must be off here, or the form would snap back to full size instead of
 			// growing step by step.
 			this.AutoSize=false;
-			this.Height = 0;
+			this.ClientSize = new Size(this.ClientSize.Width, 0);  //只留标题栏（Mono 下 Height=0 会使客户区为负）
 			this.Location = new Point( scrnObj.WorkingArea.Width-this.Width-20 ,scrnObj.WorkingArea.Height-this.Height-10 ); //set the autoques window to the windows right down conner
 			upordown = true;
 			this.timerscroll.Enabled =true;

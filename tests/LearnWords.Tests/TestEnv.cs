@@ -111,7 +111,7 @@ namespace LearnWords.Tests
         public static void Click(object form, string control)
         {
             object c = Field<object>(form, control);
-            if (c is ToolStripItem) ((ToolStripItem)c).PerformClick(); else ((Button)c).PerformClick();
+            c.GetType().GetMethod("PerformClick").Invoke(c, null);
             Application.DoEvents();
         }
 
@@ -137,7 +137,7 @@ namespace LearnWords.Tests
             try { Directory.Delete(Dir, true); } catch { }
             Exception error = uiError;
             uiError = null;
-            if (error != null) throw new Exception("窗口消息处理出错", error);
+            if (error != null) throw new Exception("窗口消息处理出错: " + error);
         }
     }
 }
