@@ -124,6 +124,41 @@ namespace LearnWords.Tests
             return Application.OpenForms.OfType<T>().LastOrDefault();
         }
 
+        /// <summary>
+        /// 运行 action，其间弹出的消息框和文件对话框依次由测试按下 buttons 中的按钮（Yes、OK、Save、Open…）；返回各消息框的文字
+        /// </summary>
+        public static string Answer(Action action, params string[] buttons)
+        {
+            string text = "";
+            int next = 0;
+            Timer t = new Timer();
+            t.Interval = 50;
+            t.Tick += (o, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible &&
+                    (f.GetType().Name == "MessageBoxForm" || f.GetType().Name == "DialogForm"));
+                if (box == null || next >= buttons.Length) return;
+                FieldInfo message = box.GetType().GetField("msgbox_text", All);
+                if (message != null) text += message.GetValue(box) + "\n";
+                Button button = Controls(box).OfType<Button>().First(b => b.Text == buttons[next]);
+                next++;
+                button.PerformClick();
+            };
+            t.Start();
+            try { action(); } finally { t.Dispose(); }
+            Assert.Equal(buttons.Length, next);
+            return text;
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> Controls(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control child in Controls(c)) yield return child;
+            }
+        }
+
         public static void CloseAll()
         {
             for (int i = Application.OpenForms.Count - 1; i >= 0; i--) Application.OpenForms[i].Close();
