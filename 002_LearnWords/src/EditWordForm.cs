@@ -107,7 +107,11 @@ namespace LearnWords
 			cmd.Parameters.Add(new OleDbParameter("@id", wordEditing.Id));
 			cmd.ExecuteNonQuery();
 			cn.Close();
-			wordEditing = new word(wordEditing.Id);
+			//就地更新，调用者手中的词条随之有效（查不到的新词保存后即可加入"我的单词"）
+			wordEditing.Exist = true;
+			wordEditing.Pron = textBoxPron.Text.Trim();
+			wordEditing.Def = textBoxDef.Text.Trim();
+			wordEditing.EngDef = textBoxEngDef.Text.Trim();
 			DialogResult = DialogResult.OK;
 		}
 	}

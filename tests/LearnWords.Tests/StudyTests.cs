@@ -39,6 +39,17 @@ namespace LearnWords.Tests
                 Assert.StartsWith(words[2], sf.labelWord.Text);
                 TestEnv.Call(sf, "StudyForm_KeyDown", sf, new KeyEventArgs(Keys.Prior));
                 Assert.StartsWith(words[1], sf.labelWord.Text);
+                // 拼写练习：Enter（接受按钮）检查拼写
+                TextBox practice = TestEnv.Field<TextBox>(sf, "textBoxPractice");
+                practice.Text = "wrong";
+                Assert.Contains("正确拼写是：" + words[1], TestEnv.Answer(() => TestEnv.Click(sf, "buttonClearTxt"), "OK"));
+                Assert.Equal("", practice.Text);
+                // 全自动：自动换词
+                TestEnv.Field<CheckBox>(sf, "checkBoxAllAuto").Checked = true;
+                Assert.True(TestEnv.Field<Timer>(sf, "timerChangeWord").Enabled);
+                TestEnv.Call(sf, "timer1_Tick", null, null);
+                Assert.StartsWith(words[2], sf.labelWord.Text);
+                TestEnv.Field<CheckBox>(sf, "checkBoxAllAuto").Checked = false;
                 // 助记：VIP ONLY 显示VIP提示
                 while (!sf.labelWord.Text.StartsWith("important")) TestEnv.Click(sf, "buttonNext");
                 Assert.Equal(Program.hidemnemonic, TestEnv.Field<RichTextBox>(sf, "textBoxMnemonic").Text);
@@ -96,12 +107,14 @@ namespace LearnWords.Tests
             using (TestEnv env = new TestEnv())
             {
                 EditWordForm ew = new EditWordForm();
-                ew.wordEditing = new word("zebra");
+                word zebra = new word("zebra");
+                ew.wordEditing = zebra;
                 ew.Show();
                 TestEnv.Field<TextBox>(ew, "textBoxDef").Text = "n. 斑马";
                 TestEnv.Click(ew, "buttonOK");
                 Assert.Equal(DialogResult.OK, ew.DialogResult);
-                Assert.True(ew.wordEditing.Exist);
+                Assert.True(zebra.Exist);   //查不到的新词保存后可加入"我的单词"
+                Assert.True(zebra.SaveToLearning(false));
                 Assert.Equal("n. 斑马", new word("ZEBRA").Def);
             }
         }
