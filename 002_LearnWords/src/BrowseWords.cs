@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -16,6 +17,7 @@ namespace LearnWords
 		public System.Windows.Forms.RadioButton radioButtonAll;
 		private System.Windows.Forms.RadioButton radioButtonLearning;
 		private System.Windows.Forms.Button buttonFind;
+		private System.Windows.Forms.Button buttonMp3;
 
 		public BrowseWords()
 		{
@@ -31,6 +33,7 @@ namespace LearnWords
 			this.radioButtonAll = new System.Windows.Forms.RadioButton();
 			this.radioButtonLearning = new System.Windows.Forms.RadioButton();
 			this.buttonFind = new System.Windows.Forms.Button();
+			this.buttonMp3 = new System.Windows.Forms.Button();
 			((System.ComponentModel.ISupportInitialize)(this.dataGridViewMain)).BeginInit();
 			this.SuspendLayout();
 			// 
@@ -85,6 +88,14 @@ namespace LearnWords
 			this.buttonFind.Text = "快速查找";
 			this.buttonFind.Click += new System.EventHandler(this.buttonFind_Click);
 			// 
+			// buttonMp3
+			// 
+			this.buttonMp3.Location = new System.Drawing.Point(306, 8);
+			this.buttonMp3.Name = "buttonMp3";
+			this.buttonMp3.Size = new System.Drawing.Size(100, 25);
+			this.buttonMp3.Text = "导出MP3";
+			this.buttonMp3.Click += new System.EventHandler(this.buttonMp3_Click);
+			// 
 			// BrowseWords
 			// 
 			this.ClientSize = new System.Drawing.Size(524, 432);
@@ -92,6 +103,7 @@ namespace LearnWords
 			this.Controls.Add(this.radioButtonAll);
 			this.Controls.Add(this.radioButtonLearning);
 			this.Controls.Add(this.buttonFind);
+			this.Controls.Add(this.buttonMp3);
 			this.Name = "BrowseWords";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "浏览我的单词";
@@ -115,6 +127,35 @@ namespace LearnWords
 			BrowseSearch browsesearch = new BrowseSearch();
 			browsesearch.bs = this;
 			browsesearch.Show(this);
+		}
+
+		/// <summary>
+		/// 把表中有声音的词导出为MP3文件：单词读音重复若干次，再接各例句读音（MP3帧可直接相接）
+		/// </summary>
+		private void buttonMp3_Click(object sender, System.EventArgs e)
+		{
+			FormMp3ExportSet set = new FormMp3ExportSet();
+			if (set.ShowDialog() != DialogResult.OK) return;
+			int n = 0;
+			foreach (DataGridViewRow row in dataGridViewMain.Rows)
+			{
+				word w = new word(row.Cells["ColumnWord"].Value.ToString());
+				if (w.Audio == null) continue;
+				MemoryStream mp3 = new MemoryStream();
+				for (int i = 0; i < set.NRepeatWord; i++) mp3.Write(w.Audio, 0, w.Audio.Length);
+				if (set.Mp3Sent && w.sent != null)
+				{
+					foreach (Sentence s in w.sent)
+					{
+						for (int i = 0; s.Audio != null && i < set.NRepeatSent; i++) mp3.Write(s.Audio, 0, s.Audio.Length);
+					}
+				}
+				File.WriteAllBytes(Path.Combine(set.outputpath, w.Id + ".mp3"), mp3.ToArray());
+				n++;
+			}
+			FormMessage fm = new FormMessage();
+			fm.showinfo = "已导出 " + n + " 个MP3文件。";
+			fm.Show();
 		}
 	}
 }
