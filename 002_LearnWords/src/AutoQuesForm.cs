@@ -778,12 +778,11 @@ namespace LearnWords
 							case "B":
 								ShowTypeAQues();
 								// In mode B, a type "A" question for a word with audio is asked by
-								// sound: the question text is replaced and the question audio
-								// plays.
+								// sound: the question text is replaced and the word's audio plays.
 								if(qword.ques[qindex].type=="A" && qword.Audio!=null)
 								{
 									labelQ.Text="请根据听到的单词选择中文含义，重播请点击【读词】";
-									this.buttonPalyAudio_Click(null,null);
+									this.buttonPlayWord_Click(null,null);
 								}
 								break;
 							case "C":
@@ -1047,6 +1046,7 @@ namespace LearnWords
 					{
 						wait2Next=true;
 						wait2Close=false;
+						nextInterval = NEXTINTERVAL1;
 						this.timernum=0;          //reset the timer counter
 						this.inWrongWait=false;
 					}

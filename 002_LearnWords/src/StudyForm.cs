@@ -138,7 +138,8 @@ namespace LearnWords
 		private bool locationChanged=false;
 		public int LearnMethod=0;  //1:从头学习；2：复习，3：乱序学习
 		/// <summary>
-		/// Words in the current group. index always stays within 0..Length-1.
+		/// Words in the current group. index stays within 0..Length-1, except -1 right after a group
+		/// is reselected, so that the next step shows its first word.
 		/// </summary>
 		public string[] reviewWords;
 		/// <summary>
@@ -229,10 +230,6 @@ namespace LearnWords
                     showNmemonicMenuItem.Checked=(bool)ds.Tables[0].Rows[0]["opt9"];
                     TransparentToolStripMenuItem.Checked=(bool)ds.Tables[0].Rows[0]["Opt3"];
 							BorderToolStripMenuItem.Checked =(bool)ds.Tables[0].Rows[0]["Opt2"];
-					if(TransparentToolStripMenuItem.Checked)
-					{TransparencyKey =labelBar.BackColor;}
-					else
-					{TransparencyKey =savecolor;}
 					if(BorderToolStripMenuItem.Checked)
 					{labelBar.BorderStyle =BorderStyle.FixedSingle;}
 					else
@@ -2235,6 +2232,7 @@ namespace LearnWords
 			if(!Program.myrecord.instudy)
 			{	Program.myrecord.startstudy  = System.DateTime.Now;Program.myrecord.instudy = true;}
 			miniShow  = false;
+			QuestionPoped = false;
 			this.ShowInTaskbar = true;
 			labelBar.Text =myword.Id; //恢复大对话框模式的显示
 			labelBar.Visible =false;
@@ -2665,7 +2663,7 @@ namespace LearnWords
 						return;
 					}
 					fm.Close();
-					index=0;
+					index=-1;  //下一步落在新一组的第一个词
 					sentindex=0;
 					miniShowItem=0;
 					// Calling the tick directly makes the bar show the new group at once instead
@@ -2847,8 +2845,8 @@ namespace LearnWords
                 return;
             }
 			fm.Close();
-			// Resets the position, so the next bar tick continues with the new group.
-			index=0;
+			// Resets the position, so the next bar tick starts with the new group's first word.
+			index=-1;
 			sentindex=0;
 			miniShowItem=0;
 		}
@@ -2888,6 +2886,7 @@ namespace LearnWords
 			}
 			myword.IfStatusCanMoveup();
 			deletefromCurrentA();
+			Program.myrecord.NRemember++;
 		}
 
         private void StudyForm_LocationChanged(object sender, System.EventArgs e)

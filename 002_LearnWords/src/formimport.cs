@@ -895,7 +895,7 @@ namespace LearnWords
 		{
             if (firstform != null)
             {
-                if (firstform.timerAutoQ.Enabled == true)
+                if (!firstform.MenuItemAutoQ.Checked)
                     firstform.timerAutoQ.Enabled = true;
             }
             buttonCancel.Enabled = false;
@@ -1025,7 +1025,7 @@ namespace LearnWords
                                     // Status is the combo index: "等待初学" stores 0, "牢固度50%" stores
                                     // 4, "牢固度90%" stores 8.
                                     if(this.cBoxSet.SelectedIndex>0)
-                                        strsql1 = "insert into WordLearning (WordID, FirstTime,Status,Objective ) SELECT wordid,NOW()," + cBoxSet.SelectedIndex.ToString() + ",'"+mustobj+"' FROM wordclass IN '"+libpath+"' WHERE instr(class,'"+dictlists[j2,1]+"') and wordid not in (select wordid from wordlearning)";
+                                        strsql1 = "insert into WordLearning (WordID, FirstTime,LastTime,Status,Objective ) SELECT wordid,NOW(),NOW()," + cBoxSet.SelectedIndex.ToString() + ",'"+mustobj+"' FROM wordclass IN '"+libpath+"' WHERE instr(class,'"+dictlists[j2,1]+"') and wordid not in (select wordid from wordlearning)";
                                     else
                                         strsql1 = "insert into WordLearning (WordID, FirstTime,Status,Objective ) SELECT wordid,NOW()," + cBoxSet.SelectedIndex.ToString() + ",'"+mustobj+"' FROM wordclass IN '"+libpath+"' WHERE instr(class,'"+dictlists[j2,1]+"') and wordid not in (select wordid from wordlearning)";
                                     word.mydb.update(strsql1);
@@ -1105,6 +1105,7 @@ namespace LearnWords
                     progressBar1.Maximum = count;
                     progressBar1.Minimum = 0;
                     progressBar1.Value = 0;
+                    progressBar1.Step = 1;
                     for (int j = 0; j < text.Length; j++)
                     {
                         if (_UpdateDB(text[j]))
@@ -1467,7 +1468,7 @@ namespace LearnWords
                                         {
                                             if (a.IndexOf("]") > -1)
                                             {
-                                                b = a.Substring(1, a.IndexOf("]"));
+                                                b = a.Substring(1, a.IndexOf("]") - 1);
                                             }
                                             else
                                             {

@@ -49,12 +49,20 @@ namespace LearnWords.Tests
                 Assert.True(Checked(sf, "BorderToolStripMenuItem"));
                 Assert.Equal(BorderStyle.FixedSingle, TestEnv.Field<Label>(sf, "labelBar").BorderStyle);
                 Assert.True(Checked(sf, "TransparentToolStripMenuItem"));
+                Assert.Equal(TestEnv.Field<Label>(sf, "labelBar").BackColor, sf.TransparencyKey);
+                TestEnv.Click(sf, "TransparentToolStripMenuItem");   //可以再关掉
+                Assert.NotEqual(TestEnv.Field<Label>(sf, "labelBar").BackColor, sf.TransparencyKey);
+                TestEnv.Click(sf, "TransparentToolStripMenuItem");
                 Assert.True(Checked(sf, "multiLinetoolStripMenuItem"));
                 Assert.True(Checked(sf, "AutoCentToolStripMenuItem"));
                 Assert.False(Checked(sf, "showSentToolStripMenuItem"));
                 Assert.False(Checked(sf, "showNmemonicMenuItem"));
                 Assert.Equal("10", TestEnv.Field<ToolStripComboBox>(sf, "toolStripComboBoxSeconds").Text);
                 Assert.Equal("2", TestEnv.Field<ToolStripComboBox>(sf, "RepeatNtoolStripComboBox").Text);
+                sf.Close();
+                TestEnv.Click(ff, "buttonNew");   //学习窗不因"背景无色透明"而透明
+                sf = TestEnv.Open<StudyForm>();
+                Assert.NotEqual(TestEnv.Field<Label>(sf, "labelBar").BackColor, sf.TransparencyKey);
             }
         }
 
@@ -86,12 +94,19 @@ namespace LearnWords.Tests
                 TestEnv.Click(sf, "PausetoolStripMenuItem");
                 Assert.False(TestEnv.Field<Timer>(sf, "timerMiniShow").Enabled);
                 TestEnv.Click(sf, "ReFreshtoolStripMenuItem");
-                Assert.Equal(2, TestEnv.Field<string[]>(sf, "reviewWords").Length);   //记住的词暂不用复习
+                string[] group = TestEnv.Field<string[]>(sf, "reviewWords");
+                Assert.Equal(2, group.Length);   //记住的词暂不用复习
+                TestEnv.Call(sf, "timerMiniShow_Tick", null, null);
+                Assert.StartsWith(group[0], bar.Text);   //新一组从第一个词开始
+                typeof(StudyForm).GetField("QuestionPoped", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(sf, true);   //浮动时弹出过提问
                 //双击浮动条回到学习窗
                 TestEnv.Call(sf, "labelBar_MouseDown", bar, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
                 Assert.False(sf.miniShow);
                 Assert.False(bar.Visible);
                 Assert.Equal(1, Program.myrecord.Nstudyform);
+                //弹出过提问后回到学习窗，下一个仍是下一个词
+                TestEnv.Click(sf, "buttonNext");
+                Assert.StartsWith(group[1], sf.labelWord.Text);
             }
         }
     }

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -70,6 +71,8 @@ namespace LearnWords.Tests
                 ff.Show();
                 FormImport fi = OpenImport(ff, "rButtonSet", "apple\r\nbook\r\nice cream\r\n", true);
                 Assert.Equal("共读取3个词汇，导入 3个有效词汇。", TestEnv.Field<Label>(fi, "labelWord").Text);
+                Assert.Equal(1, TestEnv.Field<ProgressBar>(fi, "progressBar1").Step);   //每行进一格
+                Assert.True(ff.timerAutoQ.Enabled);   //导入结束后自动测试恢复
                 Assert.Equal("B", env.Scalar("select Objective from WordLearning where WordID='ice cream'"));
                 Assert.Equal(0, env.Scalar("select Status from WordLearning where WordID='apple'"));
                 fi.Close();
@@ -98,6 +101,7 @@ namespace LearnWords.Tests
                 TestEnv.Click(ff, "buttonImport");
                 FormImport fi = TestEnv.Open<FormImport>();
                 TestEnv.Field<ComboBox>(fi, "comboBoxObject").SelectedIndex = 0;
+                TestEnv.Field<ComboBox>(fi, "cBoxSet").SelectedIndex = 2;
                 CheckedListBox lists = TestEnv.Field<CheckedListBox>(fi, "checkedListBox1");
                 lists.SetItemChecked(0, true);   //分级词汇1级
                 CheckedListBox lists2 = TestEnv.Field<CheckedListBox>(fi, "checkedListBox2");
@@ -106,6 +110,8 @@ namespace LearnWords.Tests
                 Assert.Contains("疯狂英语365句", box);
                 Assert.Equal(5 + 4, env.Scalar("select count(*) from WordLearning"));
                 Assert.Equal("A", env.Scalar("select Objective from WordLearning where WordID='apple'"));
+                Assert.Equal(2, env.Scalar("select Status from WordLearning where WordID='apple'"));
+                Assert.IsType<DateTime>(env.Scalar("select LastTime from WordLearning where WordID='apple'"));
                 Assert.True(new word("How are you?").Exist);   //句子从 dictlist.cxy 加入词典
                 fi.Close();
 
@@ -129,6 +135,23 @@ namespace LearnWords.Tests
                 Assert.Contains("初步估计本文件包含 4 个单词", box);
                 Assert.Equal("共读取4个词汇，导入 2个有效词汇。", TestEnv.Field<Label>(fi, "labelWord").Text);
                 Assert.Equal(1, env.Query("select * from WordLearning where WordID='the'").Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void MnemonicFileExpandsSeeAbove()
+        {
+            using (TestEnv env = new TestEnv())
+            {
+                FormImport fi = new FormImport();
+                fi.Show();
+                string file = Path.Combine(env.Dir, "mnemonic.txt");
+                File.WriteAllText(file, "Q:  study\nA:  [stu-dy] 学习\nQ:  student\nA:  [见上] 学生\n");
+                OpenFileDialog dialog = new OpenFileDialog();
+                dialog.FileName = file;
+                typeof(FormImport).GetField("openFileDialog1", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(fi, dialog);
+                TestEnv.Click(fi, "button1");
+                Assert.Equal("[stu-dy] 学生", env.Scalar("select mnemonic from mnemonic where WordId='student'"));
             }
         }
 

@@ -35,11 +35,13 @@ namespace LearnWords.Tests
 
         static int Samples(string file)
         {
-            NLayer.MpegFile mp3 = new NLayer.MpegFile(file);
-            float[] buffer = new float[1 << 16];
-            int n, total = 0;
-            while ((n = mp3.ReadSamples(buffer, 0, buffer.Length)) > 0) total += n;
-            return total;
+            using (NLayer.MpegFile mp3 = new NLayer.MpegFile(file))
+            {
+                float[] buffer = new float[1 << 16];
+                int n, total = 0;
+                while ((n = mp3.ReadSamples(buffer, 0, buffer.Length)) > 0) total += n;
+                return total;
+            }
         }
 
         [Fact]

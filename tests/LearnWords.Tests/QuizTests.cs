@@ -55,6 +55,7 @@ namespace LearnWords.Tests
                 w = TestEnv.Field<word>(q, "qword");
                 TestEnv.Click(q, "RBuncertain");
                 Assert.Equal(1, Scalar(env, "WrongTimes", w));
+                Assert.Equal(Program.QWrongSecond, TestEnv.Field<int>(q, "nextInterval"));   //停顿按答错计
 
                 TestEnv.Call(q, "display");
                 w = TestEnv.Field<word>(q, "qword");

@@ -69,6 +69,7 @@ namespace LearnWords.Tests
                 TestEnv.Field<RadioButton>(sf, "radioButtonWrite").Checked = true;
                 Assert.Equal("C", env.Scalar("select Objective from WordLearning where WordID='" + first + "'"));
                 TestEnv.Click(sf, "buttonRemember");
+                Assert.Equal(1, Program.myrecord.NRemember);
                 Assert.Equal(1, env.Scalar("select Status from WordLearning where WordID='" + first + "'"));
                 Assert.IsType<DateTime>(env.Scalar("select LastTime from WordLearning where WordID='" + first + "'"));
                 Assert.Equal(3, TestEnv.Field<string[]>(sf, "reviewWords").Length);
