@@ -1,6 +1,4 @@
 using System;
-using System.Data;
-using System.Data.OleDb;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -99,14 +97,7 @@ namespace LearnWords
 				sql = "update Dictionary set Pron=?,CnDefinition=?,EngDefinition=? where WordID=?";
 			else
 				sql = "insert into Dictionary (Pron,CnDefinition,EngDefinition,WordID) values (?,?,?,?)";
-			OleDbConnection cn = word.mydb.myconntion();
-			OleDbCommand cmd = new OleDbCommand(sql, cn);
-			cmd.Parameters.Add(new OleDbParameter("@pron", textBoxPron.Text.Trim()));
-			cmd.Parameters.Add(new OleDbParameter("@def", textBoxDef.Text.Trim()));
-			cmd.Parameters.Add(new OleDbParameter("@engdef", textBoxEngDef.Text.Trim()));
-			cmd.Parameters.Add(new OleDbParameter("@id", wordEditing.Id));
-			cmd.ExecuteNonQuery();
-			cn.Close();
+			word.Execute(sql, textBoxPron.Text.Trim(), textBoxDef.Text.Trim(), textBoxEngDef.Text.Trim(), wordEditing.Id);
 			//就地更新，调用者手中的词条随之有效（查不到的新词保存后即可加入"我的单词"）
 			wordEditing.Exist = true;
 			wordEditing.Pron = textBoxPron.Text.Trim();

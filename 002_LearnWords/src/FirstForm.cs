@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.OleDb;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -198,12 +197,7 @@ namespace LearnWords
 			word.mydb.update("update WordLearning set NeedReview=true where Status<9 and LastTime is null");
 			for (int s = 0; s < ReviewMinutes.Length; s++)
 			{
-				OleDbConnection cn = word.mydb.myconntion();
-				OleDbCommand cmd = new OleDbCommand("update WordLearning set NeedReview=true where Status=? and LastTime<?", cn);
-				cmd.Parameters.Add(new OleDbParameter("@status", s));
-				cmd.Parameters.Add(new OleDbParameter("@time", DateTime.Now.AddMinutes(-ReviewMinutes[s])));
-				cmd.ExecuteNonQuery();
-				cn.Close();
+				word.Execute("update WordLearning set NeedReview=true where Status=? and LastTime<?", s, DateTime.Now.AddMinutes(-ReviewMinutes[s]));
 			}
 		}
 

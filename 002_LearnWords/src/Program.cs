@@ -1,6 +1,5 @@
 using System;
-using System.Data;
-using System.Data.OleDb;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 
@@ -64,21 +63,16 @@ namespace LearnWords
         public StudyRecord()
         {
             StudyDate = DateTime.Now.ToString("dd/MM/yyyy");
-            OleDbConnection cn = word.mydb.myconntion();
-            OleDbCommand cmd = new OleDbCommand("select StudyTime,ViewTime,TestTime from StudyRecord where format(StudyDate,'dd/MM/yyyy')=?", cn);
-            cmd.Parameters.Add(new OleDbParameter("@date", StudyDate));
-            OleDbDataReader dr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-            bool found = dr.Read();
-            if (found)
+            List<object[]> rows = word.Rows("select StudyTime,ViewTime,TestTime from StudyRecord where format(StudyDate,'dd/MM/yyyy')=?", StudyDate);
+            if (rows.Count > 0)
             {
-                StudyTime = Convert.ToInt32(dr.GetValue(0)) * 60;
-                ViewTime = Convert.ToInt32(dr.GetValue(1)) * 60;
-                TestTime = Convert.ToInt32(dr.GetValue(2)) * 60;
+                StudyTime = Convert.ToInt32(rows[0][0]) * 60;
+                ViewTime = Convert.ToInt32(rows[0][1]) * 60;
+                TestTime = Convert.ToInt32(rows[0][2]) * 60;
             }
-            dr.Close();
-            if (!found)
+            else
             {
-                word.mydb.update("insert into StudyRecord (StudyDate,StudyTime,ViewTime,TestTime) values (?,0,0,0)", new OleDbParameter("@date", DateTime.Today));
+                word.Execute("insert into StudyRecord (StudyDate,StudyTime,ViewTime,TestTime) values (?,0,0,0)", DateTime.Today);
             }
         }
     }

@@ -300,7 +300,10 @@ namespace LearnWords
             return true;
         }
 
-        private static List<object[]> Rows(string sql, params object[] values)
+        /// <summary>
+        /// 带参数（按位置）的查询与执行，供各窗体共用
+        /// </summary>
+        internal static List<object[]> Rows(string sql, params object[] values)
         {
             List<object[]> rows = new List<object[]>();
             OleDbConnection cn = mydb.myconntion();
@@ -316,7 +319,7 @@ namespace LearnWords
             return rows;
         }
 
-        private static void Execute(string sql, params object[] values)
+        internal static void Execute(string sql, params object[] values)
         {
             OleDbConnection cn = mydb.myconntion();
             try
