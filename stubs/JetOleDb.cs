@@ -218,10 +218,11 @@ namespace System.Data.OleDb
             if (!wasOpen) cn.Open();
             try
             {
-                DataTable t = ds.Tables.Contains("Table") ? ds.Tables["Table"] : ds.Tables.Add("Table");
                 int n = 0;
                 using (OleDbDataReader r = SelectCommand.ExecuteReader())
                 {
+                    // 查询失败时不加表（同 Jet）
+                    DataTable t = ds.Tables.Contains("Table") ? ds.Tables["Table"] : ds.Tables.Add("Table");
                     if (t.Columns.Count == 0)
                         for (int i = 0; i < r.FieldCount; i++)
                         {

@@ -25,8 +25,7 @@ namespace LearnWords
             }
             catch (System.ComponentModel.Win32Exception mane)
             {
-                Console.WriteLine("系统找不到指定的程序文件。\r{0}",
-                    mane.ToString());
+                MessageBox.Show("系统找不到指定的程序文件。\r" + mane.Message);
             }
         }
 
@@ -77,6 +76,11 @@ namespace LearnWords
             mydb = new Oledb();
             String sqlsentence = "SELECT Setstr1,URLString,Setstr3 FROM Settings ";//取出数据版本号等
             DataSet ds = mydb.GetDataList(sqlsentence);
+            if (ds.Tables.Count == 0)   //读不到设置时不检查更新
+            {
+                this.Close();
+                return;
+            }
             CVersion = ds.Tables[0].Rows[0]["Setstr1"].ToString();
             oldaddress = ds.Tables[0].Rows[0]["URLString"].ToString();  //广告的超级链接地址
             oldURLhelp = ds.Tables[0].Rows[0]["Setstr3"].ToString();  //用户手册的超级链接地址
@@ -143,6 +147,13 @@ namespace LearnWords
                         string[] file = VerInfo[i].Split(',');
                         if (file.Length == 4)
                         {
+                            //只更新程序目录内的文件
+                            if (!System.IO.Path.GetFullPath(file[1]).StartsWith(Environment.CurrentDirectory + System.IO.Path.DirectorySeparatorChar))
+                            {
+                                error = true;
+                                MessageBox.Show("无法更新程序目录以外的文件 " + file[1] + "。\n" + VerInfo[1], "更新失败", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                break;
+                            }
                             //下载到临时文档中，然后覆盖原文档
                             try
                             {
@@ -174,6 +185,7 @@ namespace LearnWords
                                     catch (Exception ex1)
                                     {
                                         isErrorDB = true;
+                                        error = true;
                                         MessageBox.Show("新版本文件已下载，但无法替换老版文件 " + file[1] + " ,错误原因: " + ex1.Message);
                                     }
                                     if (!isErrorDB)
@@ -198,8 +210,8 @@ namespace LearnWords
 
                 }
 
-                this.Close();
             }
+            this.Close();
         }
 
 
