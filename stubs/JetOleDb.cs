@@ -17,6 +17,7 @@ namespace System.Data.OleDb
     public class OleDbConnection : IDisposable
     {
         internal SqliteConnection Inner;
+        internal OleDbTransaction Transaction;     // 进行中的事务
         public string ConnectionString { get; set; }
 
         static OleDbConnection() { SqliteFunction.RegisterFunction(typeof(JetFormatFunction)); }
@@ -47,9 +48,37 @@ namespace System.Data.OleDb
         public void Close()
         {
             if (Inner != null) { Inner.Dispose(); Inner = null; }
+            Transaction = null;
+        }
+
+        public OleDbTransaction BeginTransaction()
+        {
+            Transaction = new OleDbTransaction(this);
+            return Transaction;
         }
 
         public void Dispose() { Close(); }
+    }
+
+    // SQLite 的事务属于整个连接。事务中不能解除外部库，IN 'file' 挂上的库在提交或回滚后才解除
+    //（所以一个事务里只能有一条语句用 IN）
+    public class OleDbTransaction
+    {
+        readonly OleDbConnection conn;
+        readonly SqliteTransaction inner;
+        internal readonly List<OleDbCommand> Attached = new List<OleDbCommand>();
+
+        internal OleDbTransaction(OleDbConnection c) { conn = c; inner = c.Inner.BeginTransaction(); }
+
+        public void Commit() { inner.Commit(); Done(); }
+
+        public void Rollback() { inner.Rollback(); Done(); }
+
+        void Done()
+        {
+            conn.Transaction = null;
+            foreach (OleDbCommand c in Attached) c.End();
+        }
     }
 
     public class OleDbParameter
@@ -84,6 +113,8 @@ namespace System.Data.OleDb
             Parameters = new OleDbParameterCollection();
         }
 
+        public OleDbCommand(string sql, OleDbConnection conn, OleDbTransaction transaction) : this(sql, conn) { }
+
         // 改写 SQL，挂上 IN 'file' 指的库，绑定参数；用完必须调用 End()
         internal SqliteCommand Begin()
         {
@@ -111,6 +142,7 @@ namespace System.Data.OleDb
 
         internal void End()
         {
+            if (attached > 0 && Connection.Transaction != null) { Connection.Transaction.Attached.Add(this); return; }
             for (; attached > 0; attached--)
                 using (SqliteCommand c = new SqliteCommand("DETACH DATABASE jet_in" + (attached - 1), Connection.Inner))
                     c.ExecuteNonQuery();

@@ -604,8 +604,11 @@ namespace LearnWords
         {
             LinkLabel linklable = (LinkLabel)sender;
             string ss = linklable.Tag.ToString();
+            Uri url;
+            //只打开网址
+            if (!Uri.TryCreate(ss, UriKind.Absolute, out url) || (url.Scheme != Uri.UriSchemeHttp && url.Scheme != Uri.UriSchemeHttps)) return;
             System.Diagnostics.Process p = new System.Diagnostics.Process();
-            p.StartInfo.FileName = ss;
+            p.StartInfo.FileName = url.AbsoluteUri;
             p.StartInfo.UseShellExecute = true;
             p.Start();
         }

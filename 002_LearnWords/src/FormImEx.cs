@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
+using System.Data.OleDb;
 using System.IO;
 
 namespace LearnWords
@@ -120,11 +121,27 @@ namespace LearnWords
 							"替换恢复确认",MessageBoxButtons.YesNo, 
 							MessageBoxIcon.Question,MessageBoxDefaultButton.Button2) == DialogResult.Yes)
 						{
-							// 清空工作库
-							word.mydb.update("delete * from wordlearning");
+							// 清空工作库和插入备份库在同一事务中：插入失败时撤销清空
+							OleDbConnection cn=word.mydb.myconntion();
+							OleDbTransaction tr=cn.BeginTransaction();
+							try
+							{
+								// 清空工作库
+								new OleDbCommand("delete * from wordlearning",cn,tr).ExecuteNonQuery();
 
-							// 插入备份库
-							word.mydb.update("INSERT INTO wordlearning select * from wordlearning in '"+backupFile+"'");
+								// 插入备份库
+								new OleDbCommand("INSERT INTO wordlearning select * from wordlearning in '"+backupFile+"'",cn,tr).ExecuteNonQuery();
+								tr.Commit();
+							}
+							catch
+							{
+								tr.Rollback();
+								throw;
+							}
+							finally
+							{
+								cn.Close();
+							}
 
 							MessageBox.Show("恢复成功！");
 						}

@@ -602,7 +602,7 @@ namespace LearnWords
                 this.listBoxWord.Focus();
                 // The first Down into the list selects the top item, so Enter there has an index
                 // to read.
-                if (this.listBoxWord.SelectedIndex == -1)
+                if (this.listBoxWord.SelectedIndex == -1 && this.listBoxWord.Items.Count > 0)
                 {
                     this.listBoxWord.SelectedIndex = 0;
                 }

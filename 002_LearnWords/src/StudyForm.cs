@@ -172,6 +172,7 @@ namespace LearnWords
 		private int Repeatset; //复读设置
 		private bool QuestionPoped;  //问题已经跳出了一次，让窗体显示一组单词后自动作为关闭的标志
 		private bool BarMenuActive = false; //是否正在显示浮动条菜单（是则自动循环暂停）
+		private bool counted = false;  //本窗体已计入学习窗或浮动条计数
 		/// <summary>
 		/// Reads the single Settings row. With no row, one is inserted and the designer defaults
 		/// stay. Any failed read or cast skips the rest, and those settings keep their defaults.
@@ -193,26 +194,37 @@ namespace LearnWords
                     MemoryStream stream = new MemoryStream();
                     Font f = null;
 					ds = word.mydb.GetDataList("select top 1 MiniShowFont,ForeColor,BackColor,Opacity,ShowOrig,ShowTrans,PlayAudio,MiniShowInterval,Opt2,Opt3,opt9,Setnum1 from Settings");
-					byte[] b=(byte[])ds.Tables[0].Rows[0]["MiniShowFont"];
-					stream = new MemoryStream(b);
-					stream.Position = 0;
 					// These blobs are the BinaryFormatter output written by the font and color
-					// menu handlers. Both sides must keep the same serialized types.
+					// menu handlers. Both sides must keep the same serialized types. A blob stays
+					// empty until its font or colour is chosen, and then the default is kept.
 					BinaryFormatter deserializer = new BinaryFormatter();
-					f = (Font)deserializer.Deserialize(stream);
-					labelBar.Font = f;
+					byte[] b=ds.Tables[0].Rows[0]["MiniShowFont"] as byte[];
+					if(b!=null)
+					{
+						stream = new MemoryStream(b);
+						stream.Position = 0;
+						f = (Font)deserializer.Deserialize(stream);
+						labelBar.Font = f;
+					}
 
-					b=(byte[])ds.Tables[0].Rows[0]["ForeColor"];
-					stream = new MemoryStream(b);
-					stream.Position = 0;
-					Color c =(Color)deserializer.Deserialize(stream);
-					labelBar.ForeColor = c;
+					b=ds.Tables[0].Rows[0]["ForeColor"] as byte[];
+					Color c;
+					if(b!=null)
+					{
+						stream = new MemoryStream(b);
+						stream.Position = 0;
+						c =(Color)deserializer.Deserialize(stream);
+						labelBar.ForeColor = c;
+					}
 
-					b=(byte[])ds.Tables[0].Rows[0]["BackColor"];
-					stream = new MemoryStream(b);
-					stream.Position = 0;
-					c =(Color)deserializer.Deserialize(stream);
-					labelBar.BackColor = c;
+					b=ds.Tables[0].Rows[0]["BackColor"] as byte[];
+					if(b!=null)
+					{
+						stream = new MemoryStream(b);
+						stream.Position = 0;
+						c =(Color)deserializer.Deserialize(stream);
+						labelBar.BackColor = c;
+					}
                     
 					// The column comes back as a boxed float. Unboxing it straight to double would
 					// throw InvalidCastException.
@@ -1510,6 +1522,7 @@ namespace LearnWords
                 {MiniShow(null,null);}
 				else
 				{Program.myrecord.Nstudyform++;}
+				counted = true;
 				// display must run after MiniShow: it sees labelBar visible and builds the bar
 				// text and view timing.
 				display();
@@ -2086,9 +2099,9 @@ namespace LearnWords
         private void MiniShow(object sender, System.EventArgs e)
         {
 			miniShow = true;
-			// Only a call from button1 counts as leaving the study window. If that was the last
-			// one open, its study time is closed and saved.
-			if(sender ==button1)
+			// Only a call from button1 or a double-click on panel1 counts as leaving the study
+			// window. If that was the last one open, its study time is closed and saved.
+			if(sender ==button1 || sender ==panel1)
 			{
 				Program.myrecord.Nstudyform--; //从学习窗切换时减少学习窗计数
 				if(Program.myrecord.Nstudyform==0)
@@ -2295,7 +2308,7 @@ namespace LearnWords
 			// 2, the item is played, then replayed on two more ticks, and moves on at the third.
 			if(this.checkBoxPlayAudio.Checked)//如果需要朗读单词
 			{
-				Repeatset=short.Parse(RepeatNtoolStripComboBox.Text);
+				int.TryParse(RepeatNtoolStripComboBox.Text,out Repeatset);  //不是数字时为0，同 RepeatNtoolStripComboBox_TextChanged
 				if(miniShowRepeat<Repeatset)
 				{
 					miniShowRepeat ++; //未达到次数前增加已复读次数
@@ -2742,8 +2755,9 @@ namespace LearnWords
             }
             OperateIniFile.WriteIniData("Last Position", "X", Location.X.ToString(), Program.INIPATH);
             OperateIniFile.WriteIniData("Last Position", "Y", Location.Y.ToString(), Program.INIPATH);
-			// Whichever mode the window closes in, its counter drops. When it reaches zero, that
-			// mode's elapsed time is saved.
+			// Whichever mode the window closes in, its counter drops, unless Load closed it before
+			// counting it. When it reaches zero, that mode's elapsed time is saved.
+			if (!counted) return;
 			if (miniShow)
 			{
 				Program.myrecord.Nviewform--;

@@ -59,10 +59,30 @@ namespace LearnWords.Tests
                 Assert.False(Checked(sf, "showNmemonicMenuItem"));
                 Assert.Equal("10", TestEnv.Field<ToolStripComboBox>(sf, "toolStripComboBoxSeconds").Text);
                 Assert.Equal("2", TestEnv.Field<ToolStripComboBox>(sf, "RepeatNtoolStripComboBox").Text);
+                TestEnv.Field<CheckBox>(sf, "checkBoxPlayAudio").Checked = true;
+                TestEnv.Field<ToolStripComboBox>(sf, "RepeatNtoolStripComboBox").Text = "";   //复读次数正在改写：不复读
+                string shown = TestEnv.Field<Label>(sf, "labelBar").Text;
+                TestEnv.Call(sf, "timerMiniShow_Tick", null, null);
+                Assert.NotEqual(shown, TestEnv.Field<Label>(sf, "labelBar").Text);
                 sf.Close();
                 TestEnv.Click(ff, "buttonNew");   //学习窗不因"背景无色透明"而透明
                 sf = TestEnv.Open<StudyForm>();
                 Assert.NotEqual(TestEnv.Field<Label>(sf, "labelBar").BackColor, sf.TransparencyKey);
+            }
+        }
+
+        [Fact]
+        public void SettingsAreReadWhenFontAndColoursWereNeverChosen()
+        {
+            using (TestEnv env = new TestEnv())
+            {
+                env.Learn("apple");
+                word.mydb.update("update Settings set MiniShowFont=NULL, ForeColor=NULL, BackColor=NULL, Opacity=0.5, Opt2=true");
+                FirstForm ff = new FirstForm();
+                ff.Show();
+                StudyForm sf = OpenBar(ff);
+                Assert.Equal(0.5, sf.Opacity, 2);
+                Assert.True(Checked(sf, "BorderToolStripMenuItem"));
             }
         }
 

@@ -22,6 +22,7 @@ namespace LearnWords.Tests
                 FormSearch fs = TestEnv.Open<FormSearch>();
                 Assert.True(ff.searchformExist);
                 TextBox box = TestEnv.Field<TextBox>(fs, "textBoxWord");
+                TestEnv.Call(fs, "textBoxWord_KeyDown", box, new KeyEventArgs(Keys.Down));   //没有建议时按下箭头
                 box.Text = "b";   //输入时列出词库中的建议
                 ListBox list = TestEnv.Field<ListBox>(fs, "listBoxWord");
                 Assert.True(list.Visible);

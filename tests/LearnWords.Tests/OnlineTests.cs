@@ -104,5 +104,18 @@ namespace LearnWords.Tests
                 Assert.True(coloured);
             }
         }
+
+        [Fact]
+        public void AdvertOpensOnlyWebAddresses()
+        {
+            using (TestEnv env = new TestEnv())
+            {
+                Program.Newslinks = "说明文件,readme.txt";
+                BeforeQuesForm bq = new BeforeQuesForm();
+                LinkLabel link = TestEnv.Field<LinkLabel[]>(bq, "linkLabels")[0];
+                TestEnv.Call(bq, "linkLabel1_LinkClicked", link, null);   //不是网址：什么也不启动
+                bq.Dispose();
+            }
+        }
     }
 }

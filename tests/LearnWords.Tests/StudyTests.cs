@@ -99,6 +99,22 @@ namespace LearnWords.Tests
                 sf.Close();
                 Assert.Equal(3, env.Scalar("select StudyTime from StudyRecord"));
                 Assert.False(Program.myrecord.instudy);
+
+                //双击学习窗面板转为浮动条：学习计时结束
+                sf = OpenStudy(new FirstForm(), "buttonReview");
+                Program.myrecord.startstudy = DateTime.Now.AddMinutes(-2);
+                TestEnv.Call(sf, "panel1_DoubleClick", TestEnv.Field<Panel>(sf, "panel1"), EventArgs.Empty);
+                Assert.Equal(0, Program.myrecord.Nstudyform);
+                Assert.Equal(5, env.Scalar("select StudyTime from StudyRecord"));
+                sf.Close();
+                Assert.Equal(0, Program.myrecord.Nviewform);
+
+                //没有新词时学习窗关闭，计数不变
+                word.mydb.update("delete from WordLearning");
+                FirstForm ff = new FirstForm();
+                ff.Show();
+                Assert.Contains("没有可以学习的新词汇", TestEnv.Answer(() => TestEnv.Click(ff, "buttonNew"), "OK"));
+                Assert.Equal(0, Program.myrecord.Nstudyform);
             }
         }
 

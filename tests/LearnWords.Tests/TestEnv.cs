@@ -137,12 +137,11 @@ namespace LearnWords.Tests
             {
                 Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible &&
                     (f.GetType().Name == "MessageBoxForm" || f.GetType().Name == "DialogForm"));
-                if (box == null || next >= buttons.Length) return;
+                if (box == null) return;
+                if (next++ >= buttons.Length) { box.Close(); return; }   //多出来的框：关掉，测试失败而不挂起
                 FieldInfo message = box.GetType().GetField("msgbox_text", All);
                 if (message != null) text += message.GetValue(box) + "\n";
-                Button button = Controls(box).OfType<Button>().First(b => b.Text == buttons[next]);
-                next++;
-                button.PerformClick();
+                Controls(box).OfType<Button>().First(b => b.Text == buttons[next - 1]).PerformClick();
             };
             t.Start();
             try { action(); } finally { t.Dispose(); }
@@ -162,7 +161,7 @@ namespace LearnWords.Tests
         public static void CloseAll()
         {
             for (int i = Application.OpenForms.Count - 1; i >= 0; i--) Application.OpenForms[i].Close();
-            Pump(() => Application.OpenForms.Count == 0, 5);
+            Pump(() => Application.OpenForms.Cast<Form>().All(f => f.IsDisposed), 5);   //Mono：在 Load 里关闭的窗体已释放，却留在 OpenForms
         }
 
         public void Dispose()
