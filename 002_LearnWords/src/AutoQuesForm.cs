@@ -523,9 +523,9 @@ namespace LearnWords
 
 		private void buttonSubmit_Click(object sender, System.EventArgs e)
 		{
-			Program.myrecord.NAnswer ++;
 			string inputAnswer=textBox1.Text.Trim();
 			if(inputAnswer=="")return;
+			Program.myrecord.NAnswer ++;
 			if (  inputAnswer != qword.ques[qindex].anwser.Trim() )
 			{
 				// A case-insensitive match of either the answer or the word itself is accepted,
@@ -1461,6 +1461,7 @@ namespace LearnWords
 				this.RBunknown.Visible=false;
 				this.RBcanupgrade.Visible=false;
 				this.RBNeverforget.Visible=false;
+				this.RBnotime.Visible=true;
 				this.RBuncertain.Visible=true;	
 				this.RBknown.Visible=true;
 				this.RBuncertain.Text="不知道";
@@ -1556,16 +1557,19 @@ namespace LearnWords
 			// measuring. Each option gets 22 px per wrapped line, so three lines give 66 px.
 			SizeF layoutSize =new SizeF(this.A.MaximumSize.Width,this.Height);//除宽度定死外，给定高度只用于参考，用于Measure时确定文字位置实际可用宽度。
 			int charactersFitted,linesFilled; 
-			g.MeasureString(A.Text,A.Font,layoutSize,new StringFormat(),out charactersFitted,out linesFilled);
+			StringFormat sf=new StringFormat();
+			g.MeasureString(A.Text,A.Font,layoutSize,sf,out charactersFitted,out linesFilled);
 			A.Height=22*linesFilled;//linwspace =2
 			A.Width=A.MaximumSize.Width;
-			g.MeasureString(B.Text,A.Font,layoutSize,new StringFormat(),out charactersFitted,out linesFilled);
+			g.MeasureString(B.Text,A.Font,layoutSize,sf,out charactersFitted,out linesFilled);
 			B.Height=22*linesFilled;
 			B.Width=A.MaximumSize.Width;
-			g.MeasureString(C.Text,A.Font,layoutSize,new StringFormat(),out charactersFitted,out linesFilled);
+			g.MeasureString(C.Text,A.Font,layoutSize,sf,out charactersFitted,out linesFilled);
 			C.Height=22*linesFilled;
 			C.Width=A.MaximumSize.Width;
-			g.MeasureString(D.Text,A.Font,layoutSize,new StringFormat(),out charactersFitted,out linesFilled);
+			g.MeasureString(D.Text,A.Font,layoutSize,sf,out charactersFitted,out linesFilled);
+			sf.Dispose();
+			g.Dispose();
 			D.Height=22*linesFilled;
 			D.Width=A.MaximumSize.Width;
 			A.Visible=true;

@@ -266,6 +266,7 @@ namespace LearnWords
                 catch
                 {
                 }
+                MyWebClient2.Dispose();
                 if (w2 != "")
                     Program.Newslinks = w2.Replace("\r\n", "");
             }
@@ -417,8 +418,8 @@ namespace LearnWords
             }
 
             labelempty = new Label();
-            if (js > 0)
-                labelempty.Location = new System.Drawing.Point(20, linkLabels[js - 1].Location.Y + 10);
+            if (js > 0)   //最后加入的链接在最下面（随机取的三条里可能有格式不对的空位）
+                labelempty.Location = new System.Drawing.Point(20, this.panel1.Controls[this.panel1.Controls.Count - 1].Location.Y + 10);
             else
                 labelempty.Location = new System.Drawing.Point(20, this.groupBox1.Location.Y + this.groupBox1.Height + 10);
 
@@ -611,6 +612,7 @@ namespace LearnWords
             p.StartInfo.FileName = url.AbsoluteUri;
             p.StartInfo.UseShellExecute = true;
             p.Start();
+            p.Dispose();
         }
 
         private void BeforeQuesForm_Load(object sender, EventArgs e)

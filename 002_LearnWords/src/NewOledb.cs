@@ -84,6 +84,7 @@ namespace LearnWords
             catch (Exception e)
             {
                 MessageBox.Show(e.Message);
+                Conn.Close();
             }
             return odr;
         }

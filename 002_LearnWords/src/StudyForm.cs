@@ -138,8 +138,8 @@ namespace LearnWords
 		private bool locationChanged=false;
 		public int LearnMethod=0;  //1:从头学习；2：复习，3：乱序学习
 		/// <summary>
-		/// Words in the current group. index stays within 0..Length-1, except -1 right after a group
-		/// is reselected, so that the next step shows its first word.
+		/// Words in the current group. index stays within 0..Length-1, except one less right after a
+		/// group is reselected, so that the next step shows its first (usable) word.
 		/// </summary>
 		public string[] reviewWords;
 		/// <summary>
@@ -2676,7 +2676,7 @@ namespace LearnWords
 						return;
 					}
 					fm.Close();
-					index=-1;  //下一步落在新一组的第一个词
+					index=i-1;  //下一步落在新一组第一个查得到的词
 					sentindex=0;
 					miniShowItem=0;
 					// Calling the tick directly makes the bar show the new group at once instead
@@ -2877,7 +2877,7 @@ namespace LearnWords
 		private void ToolStripMenuItemRemember_Click(object sender, System.EventArgs e)
 		{//浮动条模式的记住
 			// The timer is held off while the word's counters and questions are updated, then
-			// started again before the word is removed.
+			// started again (unless paused) before the word is removed.
 			timerMiniShow.Enabled =false;
 			myword.RightTimes =myword.RightTimes+1;
 			// All questions are marked passed before IfStatusCanMoveup evaluates the status.
@@ -2886,7 +2886,7 @@ namespace LearnWords
 				myword.ques[i].Pass=true;
 			}
 			myword.IfStatusCanMoveup();
-			timerMiniShow.Enabled =true;
+			timerMiniShow.Enabled =!PausetoolStripMenuItem.Checked;  //暂停时不重新开始
 			this.deletefromCurrentA();
 			Program.myrecord.NRemember++;
 		}

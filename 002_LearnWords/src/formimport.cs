@@ -170,9 +170,10 @@ namespace LearnWords
                         // it reports as changed.
                         fi = 0;
                         progressBar1.Minimum = 0;
-                        // The first pass read to the end, so the reader holds no buffered text and
-                        // the next ReadLine reads again from the rewound start.
+                        // The first pass read to the end; a new reader reads again from the rewound
+                        // start and skips a byte-order mark as the first one did.
                         myStream.Position = 0;
+                        sr = new StreamReader(myStream);
                         progressBar1.Value = 0;
                         tmpstr = sr.ReadLine();
                         while (tmpstr != null)
@@ -1480,12 +1481,14 @@ namespace LearnWords
                                             a=a.Replace("见上", b);
                                         }
                                         wr.WriteLine(q + "," + a);
+                                        fi++;
                                         try
                                         {
                                             // Single quotes are doubled for the SQL literals. A
                                             // failing insert is reported, and reading goes on with
                                             // the next pair.
                                             word.mydb.update("insert into mnemonic (WordId,mnemonic) VALUES ('" + q.Replace("'","''") + "','" + a.Replace("'","''") + "')");
+                                            count2++;
                                         }
                                         catch (Exception eee) { MessageBox.Show(eee.Message); }
                                     }
@@ -1498,7 +1501,6 @@ namespace LearnWords
                                 tmpstr = reader.ReadLine();
                             }
                             reader.Close();
-                            wr.Close();
                         }
                         string s2 = "";
                         if (rButtonSet.Checked == true)
@@ -1521,6 +1523,7 @@ namespace LearnWords
                 }
                 finally
                 {
+                    wr.Close();
                     importend();
                 }
             }
