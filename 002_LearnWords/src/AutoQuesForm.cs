@@ -1097,12 +1097,9 @@ namespace LearnWords
 
 		private void timerFade_Tick(object sender, System.EventArgs e)
 		{
-			Point me = Control.MousePosition;
-			Point my=new Point(me.X, Control.MousePosition.Y);
-			
 			// Hover or focus cancels the fade: opacity returns to full and the idle countdown
 			// restarts through wait2Close.
-			if(this.Bounds.Contains(my)||this.Focused||this.textBox1.Focused)
+			if(this.Bounds.Contains(Control.MousePosition)||this.Focused||this.textBox1.Focused)
 			{
 				this.timernum=0;          //reset the timer counter
 				if(this.Opacity<1)
@@ -1216,9 +1213,7 @@ namespace LearnWords
 			timernum++;
 			if(wait2Close==true)
 			{
-				Point me = System.Windows.Forms.Control.MousePosition;
-				Point my=new Point(me.X, System.Windows.Forms.Control.MousePosition.Y);
-				if(this.Bounds.Contains(my) | this.Focused)
+				if(this.Bounds.Contains(Control.MousePosition) | this.Focused)
 				{
 					this.timernum=0;          //reset the timer counter
 					if(Opacity<1)
@@ -1348,7 +1343,7 @@ namespace LearnWords
 			labelAnswer.Location = groupBox1.Location ;
 			// MinimumSize keeps the label at least as large as the group box, so the result covers
 			// the space of the hidden choices.
-			labelAnswer.MinimumSize = new System.Drawing.Size(groupBox1.Width,groupBox1.Height);	//禁止labelWarning自动扩大size
+			labelAnswer.MinimumSize = new System.Drawing.Size(groupBox1.Width,groupBox1.Height);	//禁止labelAnswer自动扩大size
 			labelAnswer.AutoSize=true;
 			labelAnswer.Visible=true;
 			groupBox1.Visible=false;
@@ -1403,7 +1398,7 @@ namespace LearnWords
 			this.nextInterval = NEXTINTERVAL0;
 			//使用lable显示结果 
 			labelAnswer.Location = groupBox1.Location ;
-			labelAnswer.MinimumSize = new System.Drawing.Size(groupBox1.Width,groupBox1.Height);	//禁止labelWarning自动扩大size
+			labelAnswer.MinimumSize = new System.Drawing.Size(groupBox1.Width,groupBox1.Height);	//禁止labelAnswer自动扩大size
 			labelAnswer.AutoSize=true;
 			labelAnswer.Visible=true;
 			groupBox1.Visible=false;

@@ -254,8 +254,7 @@ namespace LearnWords
             if (Program.Newslinks == "" && Program.Online)
             {
                 System.Net.WebClient MyWebClient2 = new System.Net.WebClient();
-                string w2;
-                w2 = "";
+                string w2 = "";
                 try
                 {
                     if (Program.VIP)
@@ -274,8 +273,7 @@ namespace LearnWords
             int js = 0;
             if (Program.Newslinks != "")
             {
-                string envar = Program.Newslinks;
-                string[] lines = envar.Split(new char[] { ';' });
+                string[] lines = Program.Newslinks.Split(new char[] { ';' });
                 int k = 0;
                 for (int i = 0; i < lines.Length; i++)
                 {
@@ -432,8 +430,7 @@ namespace LearnWords
         public void scrollUpShow()
         {
 
-            Screen[] screens = Screen.AllScreens;
-            Screen screen_1 = screens[0];
+            Screen screen = Screen.AllScreens[0];
 
             timerscroll.Start();
             this.heightMax = this.Height;
@@ -441,8 +438,8 @@ namespace LearnWords
             this.AutoSize = false;
 
             this.Height = 0;
-            this.Location = new Point(screen_1.WorkingArea.Width - this.Width - 20,
-                screen_1.WorkingArea.Height - this.Height - 10);
+            this.Location = new Point(screen.WorkingArea.Width - this.Width - 20,
+                screen.WorkingArea.Height - this.Height - 10);
             this.upordown = true;
 
             timerscroll.Enabled = true;
@@ -451,11 +448,7 @@ namespace LearnWords
 
         private void timerFade_Tick(object sender, EventArgs e)
         {
-            Point mousePosition = Control.MousePosition;
-            Point mousePosition2
-                    = new Point(mousePosition.X,
-                        Control.MousePosition.Y);
-            if (this.Bounds.Contains(mousePosition2) || this.Focused)
+            if (this.Bounds.Contains(Control.MousePosition) || this.Focused)
             {
                 timernum = 0;
                 if (this.Opacity < 1.0)
@@ -533,11 +526,7 @@ namespace LearnWords
             this.timernum++;
             if (this.wait2Close)
             {
-                Point mousePosition = Control.MousePosition;
-                Point mousePosition2
-                        = new Point(mousePosition.X,
-                            Control.MousePosition.Y);
-                if (this.Bounds.Contains(mousePosition2) || this.Focused)
+                if (this.Bounds.Contains(Control.MousePosition) || this.Focused)
                 {
                     this.timernum = 0;
                     if (this.Opacity < 1.0)
