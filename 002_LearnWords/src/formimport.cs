@@ -69,7 +69,7 @@ namespace LearnWords
         /// </summary>
         private string[,] getDictList()
         {
-            string[,] mcds2 = new string[,]{
+            return new string[,]{
             {"分级词汇1级-小学入学前(191词)","1"},
             {"分级词汇2级-小学毕业生(488词)","2"},
             {"分级词汇3级-初中毕业生(1087词)","3"},
@@ -95,7 +95,6 @@ namespace LearnWords
             {"走遍美国(第二册)(266词)","P"},
             {"疯狂英语365句(背句子！推荐！)","Z"}
             };
-            return mcds2;
         }
 		public FormImport()
 		{
@@ -933,7 +932,7 @@ namespace LearnWords
             // Tab pages were added in the order built-in lists, typed text, file, so SelectedIndex
             // 0 is the built-in lists, 1 is typed text and 2 is the text file.
             if (this.tabControl1.SelectedIndex == 1)
-                _ImportFromText(); ;
+                _ImportFromText();
             if (this.tabControl1.SelectedIndex == 2)
             {
                 // openFileDialog1 is only created when a file is chosen, so it stays null until
@@ -978,11 +977,11 @@ namespace LearnWords
                         // 24 is the row count of dictlists.
                         for (int j2 = 0; j2 < 24; j2++)  
                         {
-                            if (mCheckedDictNames[i].ToString() == dictlists[j2, 0])
+                            if (mCheckedDictNames[i] == dictlists[j2, 0])
                             {
                                 if (this.rButtonSet.Checked || this.rButtonMustLearn.Checked)
                                 {
-                                    if (mCheckedDictNames[i].ToString() == "疯狂英语365句(背句子！推荐！)")
+                                    if (mCheckedDictNames[i] == "疯狂英语365句(背句子！推荐！)")
                                    {
                                        FileInfo f = new FileInfo(Path.Combine(Program.APPPATH,"dictlist.cxy"));
                                             if (!f.Exists)
@@ -1004,7 +1003,7 @@ namespace LearnWords
                                    }
 
                                 }
-                                sCheckedDictNames = sCheckedDictNames + mCheckedDictNames[i].ToString()+"\n";
+                                sCheckedDictNames = sCheckedDictNames + mCheckedDictNames[i]+"\n";
                                 string strsql1="";
                                 if(this.rButtonDelete.Checked)
                                     word.mydb.update("delete from wordlearning where wordid in (SELECT wordid FROM wordclass IN '"+libpath+"' WHERE instr(class,'"+dictlists[j2,1]+"'));");
@@ -1533,10 +1532,8 @@ namespace LearnWords
 
         private void labelDownCrazyE_Click(object sender, EventArgs e)
         {
-            string s = "";
-            s = @"http://downloads.example/learnwords/dictlist.cxy";
             System.Diagnostics.Process p = new System.Diagnostics.Process();
-            p.StartInfo.FileName = s;
+            p.StartInfo.FileName = @"http://downloads.example/learnwords/dictlist.cxy";
             p.StartInfo.UseShellExecute = true;
             // UseShellExecute lets the shell open the address with its default handler.
             p.Start();
