@@ -86,13 +86,7 @@ namespace LearnWords
                 {
                     this.buttonEdit.Enabled = false;
                     this.button1.Enabled = false;
-                    if (System.Windows.Forms.MessageBox.Show(string.Concat(new string[]
-	{
-		"对不起, 查不到 ",
-		this.myword.Id,
-		" 的相关信息,\n",
-		"您要手工添加其含义等信息吗？"
-	}), "查不到", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Exclamation, System.Windows.Forms.MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.Yes)
+                    if (System.Windows.Forms.MessageBox.Show("对不起, 查不到 " + this.myword.Id + " 的相关信息,\n您要手工添加其含义等信息吗？", "查不到", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Exclamation, System.Windows.Forms.MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.Yes)
                     {
                         // A null sender tells buttonEdit_Click that the edit started from a failed
                         // search. Only then does it offer to add the new entry to the study list.
@@ -102,12 +96,7 @@ namespace LearnWords
             }
         }
 
-        /// <summary>
-        /// Wired to buttonPlaySent0. The handler names run one ahead of the button names:
-        /// buttonPlaySent2_Click serves buttonPlaySent1, and buttonPlaySent3_Click serves
-        /// buttonPlaySent2.
-        /// </summary>
-        private void button2_Click(object sender, EventArgs e)
+        private void buttonPlaySent0_Click(object sender, EventArgs e)
         {
             this.myword.Playaudio(this.myword.sent[0].Audio);
         }
@@ -117,12 +106,12 @@ namespace LearnWords
             this.myword.Playaudio();
         }
 
-        private void buttonPlaySent2_Click(object sender, EventArgs e)
+        private void buttonPlaySent1_Click(object sender, EventArgs e)
         {
             this.myword.Playaudio(this.myword.sent[1].Audio);
         }
 
-        private void buttonPlaySent3_Click(object sender, EventArgs e)
+        private void buttonPlaySent2_Click(object sender, EventArgs e)
         {
             this.myword.Playaudio(this.myword.sent[2].Audio);
         }
@@ -143,8 +132,7 @@ namespace LearnWords
                 // For example, Id "word" with Pron "wɜːd" shows "word  [wɜːd]".
                 if (this.myword.Pron != "")
                 {
-                    Label label = this.labelWord;
-                    label.Text = label.Text + "  [" + this.myword.Pron + "]";
+                    this.labelWord.Text += "  [" + this.myword.Pron + "]";
                 }
                 this.buttonPlayAudio.Visible = (this.myword.Audio != null);
                 // A null sent hides all three rows. A non-null sent is read at index 0 without a
@@ -314,7 +302,7 @@ namespace LearnWords
             }
         }
 
-        private void FormMain_Shown(object sender, EventArgs e)
+        private void FormSearch_Shown(object sender, EventArgs e)
         {
             this.display();
         }
@@ -799,7 +787,7 @@ namespace LearnWords
             this.buttonPlaySent2.Size = new Size(33, 26);
             this.buttonPlaySent2.TabIndex = 9;
             this.buttonPlaySent2.UseVisualStyleBackColor = true;
-            this.buttonPlaySent2.Click += new EventHandler(this.buttonPlaySent3_Click);
+            this.buttonPlaySent2.Click += new EventHandler(this.buttonPlaySent2_Click);
             this.buttonPlaySent2.MouseEnter += new EventHandler(this.buttonPlayAudio_MouseEnter);
             this.buttonPlaySent1.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.buttonPlaySent1.Image = LearnWords.Properties.Resources.audio161;
@@ -808,7 +796,7 @@ namespace LearnWords
             this.buttonPlaySent1.Size = new Size(33, 26);
             this.buttonPlaySent1.TabIndex = 8;
             this.buttonPlaySent1.UseVisualStyleBackColor = true;
-            this.buttonPlaySent1.Click += new EventHandler(this.buttonPlaySent2_Click);
+            this.buttonPlaySent1.Click += new EventHandler(this.buttonPlaySent1_Click);
             this.buttonPlaySent1.MouseEnter += new EventHandler(this.buttonPlayAudio_MouseEnter);
             this.buttonPlayAudio.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.buttonPlayAudio.Image = LearnWords.Properties.Resources.audio161;
@@ -826,7 +814,7 @@ namespace LearnWords
             this.buttonPlaySent0.Size = new Size(33, 26);
             this.buttonPlaySent0.TabIndex = 7;
             this.buttonPlaySent0.UseVisualStyleBackColor = true;
-            this.buttonPlaySent0.Click += new EventHandler(this.button2_Click);
+            this.buttonPlaySent0.Click += new EventHandler(this.buttonPlaySent0_Click);
             this.buttonPlaySent0.MouseEnter += new EventHandler(this.buttonPlayAudio_MouseEnter);
             this.buttonEdit.Enabled = false;
             this.buttonEdit.Font = new Font("Microsoft Sans Serif", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -983,7 +971,7 @@ namespace LearnWords
             base.MaximizeBox = false;
             base.Name = "FormSearch";
             this.Text = "中英文海量网络词典";
-            base.Shown += new EventHandler(this.FormMain_Shown);
+            base.Shown += new EventHandler(this.FormSearch_Shown);
             base.FormClosing += new FormClosingEventHandler(this.FormSearch_FormClosing);
             ((ISupportInitialize)(this.pictureBoxCHINA)).EndInit();
             ((ISupportInitialize)(this.pictureBoxDict)).EndInit();

@@ -228,8 +228,7 @@ namespace LearnWords
                     
 					// The column comes back as a boxed float. Unboxing it straight to double would
 					// throw InvalidCastException.
-					double opa=(double)(float)ds.Tables[0].Rows[0]["Opacity"];
-					lastOpacity =opa;
+					lastOpacity =(float)ds.Tables[0].Rows[0]["Opacity"];
 					if(miniShow){Opacity = lastOpacity;}
 					checkBoxPlayAudio.Checked = (bool)ds.Tables[0].Rows[0]["PlayAudio"];
 					playAudioToolStripMenuItem.Checked = checkBoxPlayAudio.Checked;
@@ -1194,7 +1193,7 @@ namespace LearnWords
 			this.buttonPlaySent2.Size = new System.Drawing.Size(33, 26);
 			this.buttonPlaySent2.TabIndex = 2;
 			this.buttonPlaySent2.UseVisualStyleBackColor = false;
-			this.buttonPlaySent2.Click += new System.EventHandler(this.buttonPlaySent3_Click);
+			this.buttonPlaySent2.Click += new System.EventHandler(this.buttonPlaySent2_Click);
 			// 
 			// labelSentOrig1
 			// 
@@ -1217,7 +1216,7 @@ namespace LearnWords
 			this.buttonPlaySent1.Size = new System.Drawing.Size(33, 26);
 			this.buttonPlaySent1.TabIndex = 1;
 			this.buttonPlaySent1.UseVisualStyleBackColor = false;
-			this.buttonPlaySent1.Click += new System.EventHandler(this.buttonPlaySent2_Click);
+			this.buttonPlaySent1.Click += new System.EventHandler(this.buttonPlaySent1_Click);
 			// 
 			// labelSentOrig0
 			// 
@@ -1240,7 +1239,7 @@ namespace LearnWords
 			this.buttonPlaySent0.Size = new System.Drawing.Size(33, 26);
 			this.buttonPlaySent0.TabIndex = 0;
 			this.buttonPlaySent0.UseVisualStyleBackColor = false;
-			this.buttonPlaySent0.Click += new System.EventHandler(this.buttonPlaySent1_Click);
+			this.buttonPlaySent0.Click += new System.EventHandler(this.buttonPlaySent0_Click);
 			// 
 			// checkBoxAllAuto
 			// 
@@ -1843,11 +1842,7 @@ namespace LearnWords
             }
         }
 
-        /// <summary>
-        /// Handler numbers run one higher than the control numbers: buttonPlaySent0 is wired here
-        /// and plays sent[0].
-        /// </summary>
-        private void buttonPlaySent1_Click(object sender, System.EventArgs e)
+        private void buttonPlaySent0_Click(object sender, System.EventArgs e)
         {
             myword.Playaudio(myword.sent[0].Audio); //播放第一个例句
         }
@@ -1857,12 +1852,12 @@ namespace LearnWords
             myword.Playaudio();  //播放单词
         }
 
-        private void buttonPlaySent2_Click(object sender, System.EventArgs e)
+        private void buttonPlaySent1_Click(object sender, System.EventArgs e)
         {
             myword.Playaudio(myword.sent[1].Audio);  //播放第二个例句
         }
 
-        private void buttonPlaySent3_Click(object sender, System.EventArgs e)
+        private void buttonPlaySent2_Click(object sender, System.EventArgs e)
         {
             myword.Playaudio(myword.sent[2].Audio);  //播放第三个例句
         }
