@@ -23,9 +23,9 @@ namespace LearnWords
             {
                 System.Diagnostics.Process.Start(info);
             }
-            catch (System.ComponentModel.Win32Exception mane)
+            catch (System.ComponentModel.Win32Exception ex1)
             {
-                MessageBox.Show("系统找不到指定的程序文件。\r" + mane.Message);
+                MessageBox.Show("系统找不到指定的程序文件。\r" + ex1.Message);
             }
         }
 
